@@ -81,13 +81,13 @@ namespace IXVANOR.CamPlugIn.ToolSearch.Common
         ///<summary>
         /// Attempt to get a translated string for a textElement.
         ///</summary>
-        ///<param name="textElementElement">The text element instance that has translations.</param>
+        ///<param name="textElement">The text element instance that has translations.</param>
         ///<param name="translationKey">The localization key for the known language.</param>
         ///<param name="translatedText">The translated text found for matching translationKey.</param>
         ///<returns>True if found any match for the requested key.</returns>
-        public static bool TryGetTranslatedText(this TextElement textElementElement, string translationKey, out string translatedText)
+        public static bool TryGetTranslatedText(this TextElement textElement, string translationKey, out string translatedText)
         {
-            var matchingTranslation = textElementElement.Translations.FirstOrDefault(t => t.Key.Equals(translationKey, StringComparison.InvariantCultureIgnoreCase));
+            var matchingTranslation = textElement.Translations.FirstOrDefault(t => t.Key.Equals(translationKey, StringComparison.InvariantCultureIgnoreCase));
 
             if (matchingTranslation != null)
             {
@@ -102,16 +102,16 @@ namespace IXVANOR.CamPlugIn.ToolSearch.Common
         ///<summary>
         /// Get a translated string for a textElement.
         ///</summary>
-        ///<param name="textElementElement">The text element instance that has translations.</param>
+        ///<param name="textElement">The text element instance that has translations.</param>
         ///<param name="translationKey">The localization key for the known language.</param>
         ///<returns>Translated text for matching translationKey. if not found then the default text will be returned</returns>
-        public static string GetTranslatedTextOrDefault(this TextElement textElementElement, string translationKey)
+        public static string GetTranslatedTextOrDefault(this TextElement textElement, string translationKey)
         {
             string translatedText;
 
-            if (!textElementElement.TryGetTranslatedText(translationKey, out translatedText))
+            if (!textElement.TryGetTranslatedText(translationKey, out translatedText))
             {
-                var defaultTranslation = textElementElement.Translations.FirstOrDefault(t => t.Key.Equals("Default", StringComparison.InvariantCultureIgnoreCase));
+                var defaultTranslation = textElement.Translations.FirstOrDefault(t => t.Key.Equals("Default", StringComparison.InvariantCultureIgnoreCase));
 
                 if (defaultTranslation != null)
                 {
