@@ -55,9 +55,9 @@ namespace IXVANOR.CamPlugIn.ToolSearch.Common
             }
             else
             {
-                using (var xmlWriterSettings = XmlWriter.Create(stream, _xmlWriterSettings))
+                using (var xmlWriter = XmlWriter.Create(stream, _xmlWriterSettings))
                 {
-                    dataContractSerializer.WriteObject(xmlWriterSettings, graph);
+                    dataContractSerializer.WriteObject(xmlWriter, graph);
                 }
             }
         }
