@@ -20,9 +20,9 @@ namespace IXVANOR.CamPlugIn.ToolSearch.Common
 
         static ToolSearchExtensions()
         {
-            var excludingType = typeof(Class);
+            var contractType = typeof(Class);
 
-            var contractsAssembly = excludingType.Assembly;
+            var contractsAssembly = contractType.Assembly;
 
             _knownTypes.AddRange(contractsAssembly.GetTypes().Where(t=>t.IsDefined(typeof(DataContractAttribute))));
         }
