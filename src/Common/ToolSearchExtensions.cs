@@ -73,9 +73,7 @@ namespace IXVANOR.CamPlugIn.ToolSearch.Common
 
             var dataContractDeserializer = new DataContractSerializer(graphType, GetKnownTypes());
 
-            var deserializedGraph = (TGraph)dataContractDeserializer.ReadObject(stream);
-
-            return deserializedGraph;
+            return (TGraph)dataContractDeserializer.ReadObject(stream);
         }
 
         ///<summary>
